@@ -147,6 +147,8 @@ namespace com.ibm.team.explorer.admin {
 
         public void ShowTeamArtifacts() {
             Startup_Panel.Visibility = Visibility.Collapsed;
+            // The event can come while Get Connected is showing, and the two share one Grid cell.
+            GetConnectedPage.Visibility = Visibility.Collapsed;
             ConnectionsControl.MakeVisible();
 
             // Team artifacts help is shown whether this is reached from the link, a new connection
