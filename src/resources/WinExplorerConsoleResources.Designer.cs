@@ -59,13 +59,13 @@ namespace com.ibm.team.explorer.admin.resources {
             }
         }
         
-        internal static string Admin_Console_Summary {
+        public static string Admin_Console_Summary {
             get {
                 return ResourceManager.GetString("Admin_Console_Summary", resourceCulture);
             }
         }
         
-        internal static string Admin_Console_Title {
+        public static string Admin_Console_Title {
             get {
                 return ResourceManager.GetString("Admin_Console_Title", resourceCulture);
             }

@@ -10,7 +10,7 @@ namespace WinExplorerConsole.Tests
         [Fact]
         public void EveryTextIsInTheEmbeddedResource()
         {
-            PropertyInfo[] texts = typeof(WinExplorerConsoleResources).GetProperties(BindingFlags.Static | BindingFlags.NonPublic)
+            PropertyInfo[] texts = typeof(WinExplorerConsoleResources).GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(p => p.PropertyType == typeof(string)).ToArray();
 
             Assert.NotEmpty(texts);
