@@ -3,7 +3,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using com.ibm.team.foundation.ui.dialogs;
-using com.ibm.team.foundation.ui.wpf;
 
 namespace com.ibm.team.process.ui.dialogs
 {
@@ -12,9 +11,8 @@ namespace com.ibm.team.process.ui.dialogs
         private readonly TextBox invitationBox = new TextBox { MinWidth = 360, MinHeight = 100, AcceptsReturn = true, TextWrapping = TextWrapping.Wrap };
 
         public AcceptTeamInviteDialog(DependencyObject parent)
+            : base(parent, "Accept Team Invitation")
         {
-            Title = "Accept Team Invitation";
-            WPFUtil.ParentToWin32Window(parent, this);
             SetContent(new TextBlock { Text = "Paste the team invitation:", Margin = new Thickness(0, 0, 0, 4) }, invitationBox);
         }
 

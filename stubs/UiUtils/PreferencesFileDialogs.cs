@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using com.ibm.team.foundation.core.explorer.preferences;
 using com.ibm.team.foundation.ui.dialogs;
-using com.ibm.team.foundation.ui.wpf;
 
 namespace com.ibm.team.foundation.ui.explorer.preferences
 {
@@ -15,9 +14,8 @@ namespace com.ibm.team.foundation.ui.explorer.preferences
         private readonly TextBox pathBox = new TextBox { MinWidth = 360 };
 
         protected PreferencesFileDialog(DependencyObject parent, string title, string prompt)
+            : base(parent, title)
         {
-            Title = title;
-            WPFUtil.ParentToWin32Window(parent, this);
             SetContent(new TextBlock { Text = prompt, Margin = new Thickness(0, 0, 0, 4) }, pathBox);
         }
 

@@ -17,12 +17,19 @@ namespace com.ibm.team.foundation.ui.dialogs
         }
 
         /// <summary>
-        /// A plain dialog that shows a message, owned by the window that holds the owner element.
+        /// A dialog with this title, owned by the window that holds the owner element.
         /// </summary>
-        public RTCDialog(DependencyObject owner, string title, string message) : this()
+        protected RTCDialog(DependencyObject owner, string title) : this()
         {
             Title = title;
             WPFUtil.ParentToWin32Window(owner, this);
+        }
+
+        /// <summary>
+        /// A plain dialog that shows a message.
+        /// </summary>
+        public RTCDialog(DependencyObject owner, string title, string message) : this(owner, title)
+        {
             SetContent(new TextBlock { Text = message, TextWrapping = TextWrapping.Wrap, MaxWidth = 400 });
         }
 

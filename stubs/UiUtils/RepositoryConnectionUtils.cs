@@ -39,9 +39,8 @@ namespace com.ibm.team.process.ui.authentication
             private readonly TextBox userBox = new TextBox { MinWidth = 320 };
 
             public RepositoryConnectionDialog(DependencyObject parent)
+                : base(parent, "Create Repository Connection")
             {
-                Title = "Create Repository Connection";
-                WPFUtil.ParentToWin32Window(parent, this);
                 SetContent(new TextBlock { Text = "Repository URI:" }, uriBox, new TextBlock { Text = "User ID:", Margin = new Thickness(0, 6, 0, 0) }, userBox);
             }
 
