@@ -132,7 +132,7 @@ namespace com.ibm.team.explorer.admin
             // DisableSave must stay last so the page opens clean.
             FillInPreferences();
             // Another sender's save re-reads the stored preferences. This refill also goes through
-            // the setters, so Save is enabled afterwards.
+            // the setters, so Save is disabled again afterwards.
             AdminConsoleEventsMediator.DefaultInstance.SavePreferences += new EventHandler<System.EventArgs>(UpdatedPreferences);
             ShowIconsExplorer_TextBlock.ToolTip=WinExplorerConsoleResources.ShowIconsExplorer_Tooltip;
             TrackSandbox_TextBlock.ToolTip=WinExplorerConsoleResources.TrackSandbox_Tooltip;
@@ -156,6 +156,7 @@ namespace com.ibm.team.explorer.admin
         {
             prefs = RTCShellPreferencesManager.DefaultInstance.GetShellPreferences();
             FillInPreferences();
+            DisableSave();
         }
  
         /// <summary>

@@ -20,9 +20,9 @@ namespace com.ibm.team.explorer.admin
         public HelpSection(string helpText)
         {
             InitializeComponent();
+            HelpText =  helpText; 
             // DataContext is set to this so the TextBlock binds to HelpText on this control.
             DataContext = this;
-            HelpText =  helpText; 
         }
     }
 }

@@ -150,6 +150,7 @@ namespace com.ibm.team.explorer.admin {
             // The event can come while Get Connected is showing, and the two share one Grid cell.
             GetConnectedPage.Visibility = Visibility.Collapsed;
             ConnectionsControl.MakeVisible();
+            ConnectionsControl.Visibility = Visibility.Visible;
 
             // Team artifacts help is shown whether this is reached from the link, a new connection
             // or the ConnectedToJazz event.
@@ -384,9 +385,10 @@ namespace com.ibm.team.explorer.admin {
         #endregion
 
         public void CleanUp() {
-            // Call this when the view is discarded, so the connections page drops its event
-            // subscriptions.
+            // Call this when the view is discarded, so it and the connections page drop their
+            // event subscriptions.
             ConnectionsControl.RemoveSubscriptions();
+            AdminConsoleEventsMediator.DefaultInstance.ConnectedToJazz -= new EventHandler<EventArgs>(OnConnectedToJazz);
         }
     }
 }
