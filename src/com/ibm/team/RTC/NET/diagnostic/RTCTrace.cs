@@ -12,18 +12,17 @@ namespace com.ibm.team.RTC.NET.diagnostic
     class RTCTrace
     {
         private static readonly System.Reflection.AssemblyName assemblyName;
-        private static readonly System.Diagnostics.TraceSwitch swich;
+        private static readonly System.Diagnostics.TraceSwitch traceSwitch;
         private static readonly string switchName;
 
         static RTCTrace()
         {
-            System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-            RTCTrace.assemblyName = executingAssembly.GetName();
+            RTCTrace.assemblyName = System.Reflection.Assembly.GetExecutingAssembly().GetName();
             // A switch named from the assembly, e.g. "WinExplorerConsole" gives
             // "WinExplorerConsoleTraceLevel", so its level can be set from application
             // configuration.
             RTCTrace.switchName = RTCTrace.assemblyName.Name + "TraceLevel";
-            RTCTrace.swich = new System.Diagnostics.TraceSwitch(RTCTrace.switchName, "The Switch for assemly" + RTCTrace.assemblyName.FullName);
+            RTCTrace.traceSwitch = new System.Diagnostics.TraceSwitch(RTCTrace.switchName, "The Switch for assemly" + RTCTrace.assemblyName.FullName);
             RTCTrace.Timestamp = com.ibm.team.foundation.core.tracing.Logger.DefaultInstance.Timestamp;
         }
 
@@ -33,12 +32,12 @@ namespace com.ibm.team.RTC.NET.diagnostic
         {
             get
             {
-                return RTCTrace.swich.Level;
+                return RTCTrace.traceSwitch.Level;
             }
 
             set
             {
-                    RTCTrace.swich.Level = value;
+                    RTCTrace.traceSwitch.Level = value;
             }
         }
 
@@ -47,27 +46,24 @@ namespace com.ibm.team.RTC.NET.diagnostic
         /// </summary>
         internal static void Exception(Exception ex)
         {
-            string s1 = System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
-            string s2 = s1 + " " + RTCTrace.assemblyName.Name;
-            string s3 = string.Format("Exception {0} occurred; Message: {1}; Stack Trace: {2}", new object[] {ex.GetType().ToString(), ex.Message, ex.StackTrace});
-            System.Diagnostics.Trace.WriteLine(s3, s2);
+            string category = System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss") + " " + RTCTrace.assemblyName.Name;
+            string message = string.Format("Exception {0} occurred; Message: {1}; Stack Trace: {2}", ex.GetType().ToString(), ex.Message, ex.StackTrace);
+            System.Diagnostics.Trace.WriteLine(message, category);
         }
 
-        internal static void Msg(System.Diagnostics.TraceLevel level, string s)
+        internal static void Msg(System.Diagnostics.TraceLevel level, string message)
         {
-            string s2 = System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
-            string s3 = s2 + " " + RTCTrace.assemblyName.Name;
+            string category = System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss") + " " + RTCTrace.assemblyName.Name;
             // TraceLevel values run Off=0, Error=1, Warning=2, Info=3, Verbose=4. With this switch
             // at Warning and the logger's at Off, Info is dropped and Warning passes. Error always
             // passes.
-            System.Diagnostics.Trace.WriteLineIf(((int) RTCTrace.swich.Level >= (int) level) || ((int)com.ibm.team.foundation.core.tracing.Logger.DefaultInstance.LastKnownTraceSwitch.Level >= (int) level) || (level == System.Diagnostics.TraceLevel.Error), s, s3);
+            System.Diagnostics.Trace.WriteLineIf((RTCTrace.traceSwitch.Level >= level) || (com.ibm.team.foundation.core.tracing.Logger.DefaultInstance.LastKnownTraceSwitch.Level >= level) || (level == System.Diagnostics.TraceLevel.Error), message, category);
         }
 
         internal static void Msg(System.Diagnostics.TraceLevel level, object o)
         {
-            string s1 = System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
-            string s2 = s1 + " " + RTCTrace.assemblyName.Name;
-            System.Diagnostics.Trace.WriteLineIf(((int) RTCTrace.swich.Level >= (int) level) || ((int)com.ibm.team.foundation.core.tracing.Logger.DefaultInstance.LastKnownTraceSwitch.Level >= (int) level) || (level == System.Diagnostics.TraceLevel.Error), o, s2);
+            string category = System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss") + " " + RTCTrace.assemblyName.Name;
+            System.Diagnostics.Trace.WriteLineIf((RTCTrace.traceSwitch.Level >= level) || (com.ibm.team.foundation.core.tracing.Logger.DefaultInstance.LastKnownTraceSwitch.Level >= level) || (level == System.Diagnostics.TraceLevel.Error), o, category);
         }
     }
 }
