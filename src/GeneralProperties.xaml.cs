@@ -24,9 +24,7 @@ namespace com.ibm.team.explorer.admin
             set
             {
                 tracelevel = value;
-                // The name raised here differs from the property name, so a binding on
-                // TracingLevel is not refreshed by this event.
-                OnPropertyChanged("TraceLevel");
+                OnPropertyChanged("TracingLevel");
             }
         }
 
@@ -127,7 +125,7 @@ namespace com.ibm.team.explorer.admin
         {
             InitializeComponent();
             // Binds the XAML check boxes to this page's own properties.
-            this.DataContext = (object)this;
+            this.DataContext = this;
             // Filling goes through the setters and the combo selection, and both enable Save.
             // DisableSave must stay last so the page opens clean.
             FillInPreferences();
