@@ -15,12 +15,12 @@ namespace com.ibm.team.explorer.admin
     /// </summary>
     public partial class FollowUpTeamJoin : RTCDialog
     {
-        private DependencyObject Parent { get; set; }
+        private DependencyObject ParentElement { get; set; }
 
         public FollowUpTeamJoin(DependencyObject parent)
         {
             InitializeComponent();
-            Parent = parent;
+            ParentElement = parent;
             // Sets the owner from the calling element, so CenterOwner in the XAML places the
             // dialog over it.
             WPFUtil.ParentToWin32Window(parent, this);
